@@ -14,7 +14,7 @@ namespace LabstatsClientMonitor
     private void InitializeComponent()
     {
       this.CanHandleSessionChangeEvent = true;
-      this.ServiceName = "labstats"; 
+      this.ServiceName = "LabstatsClientMonitor"; 
     }
   }
 }

@@ -1,6 +1,7 @@
 using System.ServiceProcess;
 using System.Configuration;
 using System.Threading;
+using System.Globalization;
 
 namespace LabstatsClientMonitor
 {
@@ -46,11 +47,11 @@ namespace LabstatsClientMonitor
             {
               // windows xp
               case 5:
-                timeToWait = float.Parse(ConfigurationManager.AppSettings["WaitTimeXP"]);
+                timeToWait = float.Parse(ConfigurationManager.AppSettings["WaitTimeXP"], CultureInfo.InvariantCulture);
                 break;
               // windows vista and above
               case 6:
-                timeToWait = float.Parse(ConfigurationManager.AppSettings["WaitTimeVista"]);
+                timeToWait = float.Parse(ConfigurationManager.AppSettings["WaitTimeVista"], CultureInfo.InvariantCulture);
                 break;
             }
           }
@@ -61,7 +62,7 @@ namespace LabstatsClientMonitor
         }
         catch
         {
-          
+          labstatsService.Start();
         }
       }
     }

@@ -30,18 +30,10 @@ namespace LabstatsClientMonitor.Tests
     }
 
     [Fact]
-    public void LogonOnAStoppedServiceIsSwallowed()
+    public void LogonStartsAStoppedService()
     {
-      ServiceController labstats = new ServiceController("labstats");
-      labstats.Stop();
-      try
-      {
-        Assert.Equal("", Run("SessionLogon\n"));
-      }
-      finally
-      {
-        labstats.Start();
-      }
+      new ServiceController("labstats").Stop();
+      Assert.Equal("labstats Running\n", Run("SessionLogon\n"));
     }
   }
 }
